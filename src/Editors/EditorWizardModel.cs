@@ -14,8 +14,8 @@ using PressInterface;
 using PressLibrary.Data;
 using Handheld;
 using ProjectEditor;
-using AlraLio.ColorContainer;
-using AlraLio.ColorEnumerations;
+using XRite.ColorContainer;
+using XRite.ColorEnumerations;
 
 namespace Editors
 {

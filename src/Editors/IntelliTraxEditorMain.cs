@@ -30,20 +30,19 @@ using JobData;
 using JobTypeLibrary;
 using PantoneLIVE;
 using PressLibrary.Data;
-using AlraLio.ColorEnumerations;
-using AlraLio.Help.UI;
-using AlraLio.Localization;
-using AlraLio.UI.Scalable;
-using AlraLio.UI.Scalable.Form;
-using AlraLio.UI.TigerStudio;
-using AlraLio.Utility;
-using AlraLio.Utility.Application;
-using AlraLio.Utility.Diagnostics;
-using AlraLio.Utility.Drawing;
-using AlraLio.Utility.IniFile;
-using AlraLio.Utility.Logging;
-using AlraLio.Utility.Timers;
-using AlraLio.Utility.XML;
+using XRite.ColorEnumerations;
+using XRite.Help.UI;
+using XRite.Localization;
+using XRite.UI.Scalable;
+using XRite.UI.Scalable.Form;
+using XRite.UI.TigerStudio;
+using XRite.Utility;
+using XRite.Utility.Application;
+using XRite.Utility.Diagnostics;
+using XRite.Utility.IniFile;
+using XRite.Utility.Logging;
+using XRite.Utility.Timers;
+using XRite.Utility.XML;
 
 namespace Editors
 {
@@ -361,8 +360,9 @@ namespace Editors
 			_handheldConnectionStatus = _capricornConnectionCreator;
 
 			var colorDataSource = new ColorDataSourceFactory().CreateTemplateColorDataSource(illumObs, densityStatus, EApplicationType.COLORMUNKI);
-			// _libraryCreatorLauncherContainer is passed as its current value; that field is
-			// assigned in InitializeEditorsController, which runs after this method.
+			// The wizard's creators are registered later, by the editor factories of
+			// InitializeEditorsController, in this same container.
+			_libraryCreatorLauncherContainer = new LibraryCreatorLauncherContainer();
 			var editorWizardModel = new EditorWizardModel(new ProjectFactory(new PressToolGraphOptions(_pressToolOptionsFromINIFile)), new PressDataSourceFactory().CreateTemplatePressDataSource(),
                                                           new ProjectDataSourceFactory().CreateTemplateProjectDataSource(configurationSettings, _pressToolOptionsFromINIFile, _ats2IniFile, new ColorDataSourceFactory(), _defaultSystemCalSpaceType),
 			                                              colorDataSource, new ColorBarDataSourceFactory().CreateTemplateColorBarDataSource(), new ProjectEditorHelper(new ColorDataSourceFactory(), EApplicationType.COLORMUNKI), _libraryCreatorLauncherContainer, _ats2IniFile);
@@ -450,9 +450,9 @@ namespace Editors
 			var colorDataSourceFactory = new ColorDataSourceFactory();
 			IDBDefaultSettingsDataSource defaultSettings = new DefaultSettingsDataSourceFactory().CreateDefaultSettingsDataSource();
 
-			// The launcher container is created here and shared by the press, colour bar and
-			// target editor factories.
-			_libraryCreatorLauncherContainer = new LibraryCreatorLauncherContainer();
+			// The launcher container (created here unless the wizard's set-up already did) is
+			// shared by the press, colour bar and target editor factories.
+			_libraryCreatorLauncherContainer = _libraryCreatorLauncherContainer ?? new LibraryCreatorLauncherContainer();
 			var pressEditor = new PressEditorFactory(_libraryCreatorLauncherContainer)
 				.Create(frmEditors, frmEditors, _iniFileFactory, _ats2IniFile, _instrumentOptions, _pressToolOptionsFromINIFile);
 			var colorBarEditor = new ColorBarEditorFactory(_libraryCreatorLauncherContainer, _appLoader, applicationType)

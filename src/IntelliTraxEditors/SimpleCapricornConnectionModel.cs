@@ -81,6 +81,21 @@ namespace IntelliTraxEditors
         }
 
         /// <summary>
+        /// Connects to the instrument named by InstrumentName on ConnectionPort; throws when none answers.
+        /// </summary>
+        public void Connect()
+        {
+            int error = 0;
+            _connection.CreateConnection(InstrumentName, (uint)ConnectionPort, ref error);
+            _connection.Connect();
+        }
+
+        public void Disconnect()
+        {
+            _disconnect.Disconnect();
+        }
+
+        /// <summary>
         /// Both calibration calls pass the result of ICalibrate straight through.
         /// </summary>
         public bool SetupCalibration()

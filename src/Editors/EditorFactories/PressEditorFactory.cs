@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using ATSIICore;
+using ATSIICore.Editors;
 using ATSIICore.Help;
 using ATSIICore.Library;
 using ATSIICore.Util;

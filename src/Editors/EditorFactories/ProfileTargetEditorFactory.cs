@@ -1,4 +1,5 @@
 using ATSIICore;
+using ATSIICore.Editors;
 using ATSIICore.Help;
 using ATSIICore.Profiling;
 using ATSIICore.Util;

@@ -1,4 +1,5 @@
 using ATSIICore;
+using ATSIICore.Editors;
 using ATSIICore.ColorLibrary;
 using ATSIICore.Help;
 using ATSIICore.Library;
