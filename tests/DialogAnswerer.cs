@@ -15,6 +15,8 @@ namespace Editors.Tests
 	{
 		private static readonly Queue<Func<Form, bool>> _handlers = new Queue<Func<Form, bool>>();
 		private static readonly HashSet<Form> _seen = new HashSet<Form>();
+		// A WinForms timer ticks only on the thread that made it, so each test thread gets its own.
+		[ThreadStatic]
 		private static Timer _timer;
 
 		/// <summary>

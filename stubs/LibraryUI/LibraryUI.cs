@@ -75,7 +75,7 @@ namespace LibraryUI
 			get { return _owner ?? _panel.FindForm(); }
 		}
 
-		protected string SelectedName
+		private string SelectedName
 		{
 			get { return (string)_panel.ItemList.SelectedItem; }
 		}
