@@ -36,13 +36,13 @@ namespace ATSIICore
 
 		/// <summary>
 		/// The licence check. No licence service is available to validate a licence, so it refuses whatever
-		/// the key, password, settings or options: it closes the splash, says why and returns false.
+		/// the key, password, settings or options: it says why over the splash, closes the splash and returns false.
 		/// </summary>
 		public bool Load(Type applicationClass, bool displayNagScreen, string password, FrmSplashScreen splashScreen, bool isBelrero, EApplicationType applicationType)
 		{
-			splashScreen.CloseSplashScreen();
 			MessageBox.Show(string.Format("No licence for {0} ({1}) could be validated: the licence service is not available.\r\n\r\nThe application will now exit.", _appName, applicationType),
 				_appName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			splashScreen.CloseSplashScreen();
 			return false;
 		}
 
