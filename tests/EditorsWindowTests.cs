@@ -1,9 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
 using ATSIICore;
 using ATSIICore.Connection.Handheld;
@@ -13,11 +10,10 @@ using Editors.View;
 using Handheld;
 using IntelliTraxEditors;
 using NUnit.Framework;
-using XRite.ColorEnumerations;
 using XRite.Help.UI;
 using XRite.UI.Scalable.Control;
 using XRite.Utility.Application;
-using XRite.Utility.IniFile;
+using static Editors.Tests.BehindTheLicence;
 
 namespace Editors.Tests
 {
@@ -25,17 +21,13 @@ namespace Editors.Tests
 	[TestFixture, Apartment(System.Threading.ApartmentState.STA)]
 	public class EditorsWindowTests
 	{
-		private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 		private string _folder;
 		private FrmEditorsView _view;
 
 		[SetUp]
 		public void SetUp()
 		{
-			_folder = Path.Combine(Path.GetTempPath(), "EditorsWindowTests-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(_folder);
-			FileLocationHelper.DataFolder = Path.Combine(_folder, "Data");
-			FileLocationHelper.SettingsFolder = Path.Combine(_folder, "Settings");
+			_folder = TempFolder();
 			ApplicationOptions.ApplicationType = EApplicationType.INTELLITRAX;
 			ApplicationOptions.DensityOnly = false;
 			ApplicationOptions.ProfilingAUIEnabled = true;
@@ -159,31 +151,7 @@ namespace Editors.Tests
 		private void ShowWindow()
 		{
 			_view = new FrmEditorsView();
-			// The fields the constructor sets before the licence check, as it sets them.
-			var main = (IntelliTraxEditorMain)FormatterServices.GetUninitializedObject(typeof(IntelliTraxEditorMain));
-			var type = EApplicationType.INTELLITRAX;
-			var files = new FileLocationHelper(false, type, false);
-			var ini = new INIFileFactory(files);
-			var ats2 = new ATS2IniFile(ini);
-			var instrument = new InstrumentOptions(ini);
-			var pressTool = new PressToolOptionsFromIniFile(ini);
-			var loader = new ApplicationLoader("Editors", ini, ats2, files);
-			loader.SetForm(_view);
-			foreach (var field in new Dictionary<string, object>
-			{
-				{ "_fileLocationHelper", files }, { "_iniFileFactory", ini }, { "_ats2IniFile", ats2 }, { "_instrumentOptions", instrument },
-				{ "_pressToolOptionsFromINIFile", pressTool }, { "_configurationSettings", ConfigurationSettingsFactory.GetConfigurationSettings(type) },
-				{ "_defaultSystemCalSpaceType", new DefaultSystemCalSpaceType(pressTool, instrument, type) },
-				{ "_currentSystemCalSpaceHolder", new EditorsCurrentSystemCalSpaceType(new DefaultSystemCalSpaceType(pressTool, instrument, type)) },
-				{ "_currentMeasurementConditionHolder", new EditorsCurrentMeasurementConditionHolder(instrument, pressTool) }, { "_appLoader", loader }
-			})
-			{
-				typeof(IntelliTraxEditorMain).GetField(field.Key, Private).SetValue(main, field.Value);
-			}
-			Call(main, "InitializeIntelliTraxItems", HandheldDeviceManager.GetInstance());
-			Call(main, "InitializeEditorsController", _view, EIllumObs.D50_2, EDensityStatus.StatusT, type, new List<string>());
-			_view.Show();
-			Application.DoEvents();
+			ShowEditorsWindow(_view);
 		}
 
 		private static FakeView Control(TestableApplicationOptions options)
@@ -213,10 +181,6 @@ namespace Editors.Tests
 				return true;
 			});
 		}
-
-		private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Private).GetValue(owner);
-
-		private static void Call(object owner, string name, params object[] args) => owner.GetType().GetMethod(name, Private).Invoke(owner, args);
 
 		private class Options : TestableApplicationOptions
 		{

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
 using ATSIICore;
 using ATSIICore.CapricornPaperInfo;
@@ -17,7 +15,7 @@ using NUnit.Framework;
 using XRite.ColorEnumerations;
 using XRite.UI.Scalable.Control;
 using XRite.Utility.Application;
-using XRite.Utility.IniFile;
+using static Editors.Tests.BehindTheLicence;
 
 namespace Editors.Tests
 {
@@ -34,10 +32,7 @@ namespace Editors.Tests
 		[SetUp]
 		public void SetUp()
 		{
-			_folder = Path.Combine(Path.GetTempPath(), "InstrumentTests-" + Guid.NewGuid().ToString("N"));
-			FileLocationHelper.DataFolder = Path.Combine(_folder, "Data");
-			FileLocationHelper.SettingsFolder = Path.Combine(_folder, "Settings");
-			Directory.CreateDirectory(FileLocationHelper.DataFolder);
+			_folder = TempFolder();
 			ApplicationOptions.DensityOnly = false;
 			DialogAnswerer.Reset();
 		}
@@ -198,50 +193,11 @@ namespace Editors.Tests
 		private void Start(EApplicationType type)
 		{
 			ApplicationOptions.ApplicationType = type;
-			_main = (IntelliTraxEditorMain)FormatterServices.GetUninitializedObject(typeof(IntelliTraxEditorMain));
-			var configuration = ConfigurationSettingsFactory.GetConfigurationSettings(type);
-			var files = new FileLocationHelper(false, type, configuration.IsDensityOnly());
-			var ini = new INIFileFactory(files);
-			var ats2 = new ATS2IniFile(ini);
-			var instrument = new InstrumentOptions(ini);
-			var pressTool = new PressToolOptionsFromIniFile(ini);
-			var current = new EditorsCurrentSystemCalSpaceType(new DefaultSystemCalSpaceType(pressTool, instrument, type));
-			Set(_main, "_configurationSettings", configuration);
-			Set(_main, "_fileLocationHelper", files);
-			Set(_main, "_iniFileFactory", ini);
-			Set(_main, "_ats2IniFile", ats2);
-			Set(_main, "_instrumentOptions", instrument);
-			Set(_main, "_pressToolOptionsFromINIFile", pressTool);
-			Set(_main, "_defaultSystemCalSpaceType", new DefaultSystemCalSpaceType(pressTool, instrument, type));
-			Set(_main, "_currentSystemCalSpaceHolder", current);
-			Set(_main, "_currentMeasurementConditionHolder", new EditorsCurrentMeasurementConditionHolder(instrument, pressTool));
-			Set(_main, "_appLoader", new ApplicationLoader("Editors", ini, ats2, files));
-			HandheldDeviceManager.GetInstance().SetInstrumentOptions(instrument);
-			HandheldDeviceManager.GetInstance().SetCurrentSystemHolders(current);
+			_main = BehindTheLicence.Create(type, null);
+			HandheldDeviceManager.GetInstance().SetInstrumentOptions(Field<InstrumentOptions>(_main, "_instrumentOptions"));
+			HandheldDeviceManager.GetInstance().SetCurrentSystemHolders(Field<EditorsCurrentSystemCalSpaceType>(_main, "_currentSystemCalSpaceHolder"));
 			Call(_main, "InitializeApplicationSpecificItems", EIllumObs.D50_2, EDensityStatus.StatusT, new Form(), new AUIUtility(new BelreroApplicationLevel(), type));
 			HandheldDeviceManager.GetInstance().Initialize();
-		}
-
-		private static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-		}
-
-		private static void Set(object owner, string name, object value)
-		{
-			owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(owner, value);
-		}
-
-		private static void Call(object owner, string name, params object[] args)
-		{
-			try
-			{
-				owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
-			}
-			catch (TargetInvocationException ex)
-			{
-				throw ex.InnerException;
-			}
 		}
 	}
 }

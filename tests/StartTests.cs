@@ -19,9 +19,7 @@ namespace Editors.Tests
 		[Test]
 		public void StartRefusesAtTheLicenceCheckAndLeaves()
 		{
-			string folder = Path.Combine(Path.GetTempPath(), "StartTests-" + Guid.NewGuid().ToString("N"));
-			FileLocationHelper.SettingsFolder = Path.Combine(folder, "Settings");
-			FileLocationHelper.DataFolder = Path.Combine(folder, "Data");
+			string folder = BehindTheLicence.TempFolder();
 			bool editorsOpened = false;
 			Exception error = null;
 			var thread = new Thread(() =>
@@ -51,6 +49,7 @@ namespace Editors.Tests
 			Assert.AreEqual(0, DialogAnswerer.Pending);
 			StringAssert.Contains("licence service is not available", DialogAnswerer.Shown.Single());
 			Assert.IsFalse(editorsOpened);
+			Directory.Delete(folder, true);
 		}
 	}
 }

@@ -1,21 +1,12 @@
-using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
-using ATSIICore;
 using ATSIICore.ColorLibrary;
 using ATSIICore.Library;
 using ATSIICore.Util;
 using ColorBar;
 using Editors.View;
-using Handheld;
 using NUnit.Framework;
-using XRite.ColorEnumerations;
-using XRite.Utility.Application;
-using XRite.Utility.IniFile;
+using static Editors.Tests.BehindTheLicence;
 
 namespace Editors.Tests
 {
@@ -32,33 +23,10 @@ namespace Editors.Tests
 		[SetUp]
 		public void SetUp()
 		{
-			_folder = Path.Combine(Path.GetTempPath(), "TargetEditorTests-" + Guid.NewGuid().ToString("N"));
-			FileLocationHelper.DataFolder = Path.Combine(_folder, "Data");
-			FileLocationHelper.SettingsFolder = Path.Combine(_folder, "Settings");
+			_folder = TempFolder();
 			DialogAnswerer.Reset();
 			_view = new FrmEditorsView();
-			_main = (IntelliTraxEditorMain)FormatterServices.GetUninitializedObject(typeof(IntelliTraxEditorMain));
-			var files = new FileLocationHelper(false, EApplicationType.INTELLITRAX, false);
-			var ini = new INIFileFactory(files);
-			var instrument = new InstrumentOptions(ini);
-			var pressTool = new PressToolOptionsFromIniFile(ini);
-			var ats2 = new ATS2IniFile(ini);
-			var loader = new ApplicationLoader("Editors", ini, ats2, files);
-			loader.SetForm(_view);
-			Set("_fileLocationHelper", files);
-			Set("_iniFileFactory", ini);
-			Set("_ats2IniFile", ats2);
-			Set("_instrumentOptions", instrument);
-			Set("_pressToolOptionsFromINIFile", pressTool);
-			Set("_configurationSettings", ConfigurationSettingsFactory.GetConfigurationSettings(EApplicationType.INTELLITRAX));
-			Set("_defaultSystemCalSpaceType", new DefaultSystemCalSpaceType(pressTool, instrument, EApplicationType.INTELLITRAX));
-			Set("_currentSystemCalSpaceHolder", new EditorsCurrentSystemCalSpaceType(new DefaultSystemCalSpaceType(pressTool, instrument, EApplicationType.INTELLITRAX)));
-			Set("_currentMeasurementConditionHolder", new EditorsCurrentMeasurementConditionHolder(instrument, pressTool));
-			Set("_appLoader", loader);
-			Call("InitializeIntelliTraxItems", HandheldDeviceManager.GetInstance());
-			Call("InitializeEditorsController", _view, EIllumObs.D50_2, EDensityStatus.StatusT, EApplicationType.INTELLITRAX, new List<string>());
-			_view.Show();
-			Application.DoEvents();
+			_main = ShowEditorsWindow(_view);
 		}
 
 		[TearDown]
@@ -107,21 +75,6 @@ namespace Editors.Tests
 		{
 			Field<Button>(_view, button).PerformClick();
 			Application.DoEvents();
-		}
-
-		private static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-		}
-
-		private void Set(string name, object value)
-		{
-			typeof(IntelliTraxEditorMain).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(_main, value);
-		}
-
-		private void Call(string name, params object[] args)
-		{
-			typeof(IntelliTraxEditorMain).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_main, args);
 		}
 	}
 }

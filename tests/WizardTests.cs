@@ -36,9 +36,7 @@ namespace Editors.Tests
 		[SetUp]
 		public void SetUp()
 		{
-			_folder = Path.Combine(Path.GetTempPath(), "WizardTests-" + Guid.NewGuid().ToString("N"));
-			FileLocationHelper.DataFolder = Path.Combine(_folder, "Data");
-			FileLocationHelper.SettingsFolder = Path.Combine(_folder, "Settings");
+			_folder = BehindTheLicence.TempFolder();
 			DialogAnswerer.Reset();
 			_iniFiles = new INIFileFactory(new FileLocationHelper(false, EApplicationType.COLORMUNKI, false));
 			var ats2 = new ATS2IniFile(_iniFiles);
