@@ -8,7 +8,8 @@ namespace ATSIICore.Util
 {
 	/// <summary>
 	/// Both folders come from the program's settings (appSettings "SettingsFolder" and "DataFolder",
-	/// environment variables expanded), else from the user's application data folder.
+	/// environment variables expanded), else from the user's application data folder. Tests point them
+	/// at their own folders through the internal setters.
 	/// </summary>
 	public class FileLocationHelper
 	{
@@ -29,13 +30,13 @@ namespace ATSIICore.Util
 		public static string SettingsFolder
 		{
 			get { return _settingsFolder ?? (_settingsFolder = FromSettings("SettingsFolder", "Settings")); }
-			set { _settingsFolder = value; }
+			internal set { _settingsFolder = value; }
 		}
 
 		public static string DataFolder
 		{
 			get { return _dataFolder ?? (_dataFolder = FromSettings("DataFolder", "Data")); }
-			set { _dataFolder = value; }
+			internal set { _dataFolder = value; }
 		}
 
 		private static string FromSettings(string key, string defaultName)
