@@ -88,11 +88,20 @@ namespace Editors.Tests
 			VirtualInstrument(paper);
 			Start(EApplicationType.COLORMUNKI);
 			Assert.IsTrue(Field<IIntelliTraxConnectionModel>(_main, "_capricornConnection").Connected);
+			_view = new FrmEditorsView();
+			Call(_main, "InitializeEditorsController", _view, EIllumObs.D50_2, EDensityStatus.StatusT, EApplicationType.COLORMUNKI, new List<string>());
+			// On COLORMUNKI the project template wizard opens when the window is first shown.
+			DialogAnswerer.Answer(form => { if (!(form is DlgEditorWizard)) return false; form.Close(); return true; });
+			_view.Show();
+			Application.DoEvents();
+			Assert.AreEqual(0, DialogAnswerer.Pending);
+			var handheld = Field<ScalableButton>(_view, "_btnHandheld");
+			Assert.IsTrue(handheld.Visible);
 
 			DialogAnswerer.Answer(Click("Measure paper", s => { }));
 			DialogAnswerer.Close(DialogResult.OK);
 			DialogAnswerer.Close(DialogResult.Yes);
-			Field<IHandheldConnectionLauncher>(_main, "_handheldConnectionLauncher").Launch(null);
+			handheld.PerformClick();
 
 			Assert.AreEqual(0, DialogAnswerer.Pending);
 			ICapricornPaperInfoContainer container = Container();

@@ -321,7 +321,12 @@ namespace Editors.View
         {
             set
             {
-
+                // The one handheld button also serves the other instruments; false leaves it as
+                // IntelliTraxHandheldVisible set it.
+                if (value)
+                {
+                    IntelliTraxHandheldVisible = true;
+                }
             }
         }
 
