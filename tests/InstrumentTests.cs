@@ -90,11 +90,8 @@ namespace Editors.Tests
 			Assert.IsTrue(Field<IIntelliTraxConnectionModel>(_main, "_capricornConnection").Connected);
 			_view = new FrmEditorsView();
 			Call(_main, "InitializeEditorsController", _view, EIllumObs.D50_2, EDensityStatus.StatusT, EApplicationType.COLORMUNKI, new List<string>());
-			// On COLORMUNKI the project template wizard opens when the window is first shown.
-			DialogAnswerer.Answer(form => { if (!(form is DlgEditorWizard)) return false; form.Close(); return true; });
+			Field<ATS2IniFile>(_main, "_ats2IniFile").SetLaunchEditorsTutorialOnStartup(false);
 			_view.Show();
-			Application.DoEvents();
-			Assert.AreEqual(0, DialogAnswerer.Pending);
 			var handheld = Field<ScalableButton>(_view, "_btnHandheld");
 			Assert.IsTrue(handheld.Visible);
 

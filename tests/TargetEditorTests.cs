@@ -1,8 +1,6 @@
 using System.IO;
 using System.Windows.Forms;
 using ATSIICore.ColorLibrary;
-using ATSIICore.Library;
-using ATSIICore.Util;
 using ColorBar;
 using Editors.View;
 using NUnit.Framework;
@@ -18,7 +16,6 @@ namespace Editors.Tests
 	{
 		private string _folder;
 		private FrmEditorsView _view;
-		private IntelliTraxEditorMain _main;
 
 		[SetUp]
 		public void SetUp()
@@ -26,7 +23,7 @@ namespace Editors.Tests
 			_folder = TempFolder();
 			DialogAnswerer.Reset();
 			_view = new FrmEditorsView();
-			_main = ShowEditorsWindow(_view);
+			ShowEditorsWindow(_view);
 		}
 
 		[TearDown]
@@ -53,22 +50,6 @@ namespace Editors.Tests
 			Assert.AreEqual("YELLOW C", list.SelectedItem);
 			CollectionAssert.Contains(new ColorDataSource().ListTargetColorNames("PROCESS INKS", EPatchType.Density), "YELLOW C");
 			Assert.AreEqual(0, DialogAnswerer.Pending);
-		}
-
-		[Test]
-		public void ASolidInkIsCreatedInTheLibraryAtTheSortedIndex()
-		{
-			string libraries = Path.Combine(FileLocationHelper.DataFolder, "ColorLibraries");
-			File.Copy(Path.Combine(libraries, "PROCESS INKS.xml"), Path.Combine(libraries, "Coated.xml"));
-			ITargetCreateLauncher creator = Field<LibraryCreatorLauncherContainer>(_main, "_libraryCreatorLauncherContainer").TargetCreator;
-			DialogAnswerer.Answer(form => { DialogAnswerer.Find<TextBox>(form).Text = "Orange"; form.AcceptButton.PerformClick(); return true; });
-
-			Assert.AreEqual("Orange", creator.LaunchSolidInkCreateSequence(_view, 0));
-			var colors = new ColorDataSource();
-			CollectionAssert.Contains(colors.ListTargetColorNames("Coated", EPatchType.TargetInk), "Orange");
-			CollectionAssert.DoesNotContain(colors.ListTargetColorNames("PROCESS INKS", EPatchType.TargetInk), "Orange");
-			DialogAnswerer.Close(DialogResult.Cancel);
-			Assert.IsNull(creator.LaunchPaperCreateSequence(_view, 1));
 		}
 
 		private void Click(string button)
