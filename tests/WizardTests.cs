@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -62,7 +63,11 @@ namespace Editors.Tests
 		public void WalkOnASingleSidedPressCreatedFromThePressStepSavesTheTemplateAndExitCloses()
 		{
 			var editors = new View.FrmEditorsView();
-			new EditorFactories.PressEditorFactory(_creators).Create(editors, editors, _iniFiles, new ATS2IniFile(_iniFiles), new InstrumentOptions(_iniFiles), new PressToolOptionsFromIniFile(_iniFiles));
+			ApplicationOptions.ApplicationType = EApplicationType.COLORMUNKI;
+			IntelliTraxEditorMain main = BehindTheLicence.Create(EApplicationType.COLORMUNKI, editors);
+			BehindTheLicence.Call(main, "InitializeApplicationSpecificItems", EIllumObs.D50_2, EDensityStatus.StatusT, editors, new AUIUtility(new BelreroApplicationLevel(), EApplicationType.COLORMUNKI));
+			BehindTheLicence.Call(main, "InitializeEditorsController", editors, EIllumObs.D50_2, EDensityStatus.StatusT, EApplicationType.COLORMUNKI, new List<string>());
+			_model = BehindTheLicence.Field<EditorWizardModel>(BehindTheLicence.Field<object>(main, "_editorsWizardLauncher"), "_model");
 			Open();
 			DialogAnswerer.Find<CheckBox>(_view).Checked = false;
 			Assert.IsFalse(_model.LaunchWizardOnStartup);

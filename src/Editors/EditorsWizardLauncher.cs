@@ -33,6 +33,7 @@ namespace Editors
             // ShowDialog blocks until the wizard closes, so the exit flag below is read only after
             // the user has finished with it.
             view.ShowDialog(owner);
+            view.Dispose();
 
             // Allow the model to request that editors should be shutdown
 

@@ -24,9 +24,8 @@ namespace Editors.View
         {
             InitializeComponent();
 
-            // EnglishName must equal "Japanese" exactly. A specific culture such as ja-JP reports
-            // "Japanese (Japan)", so only the neutral culture gets the Japanese layout.
-            if (Thread.CurrentThread.CurrentUICulture.EnglishName == "Japanese")
+            // The Japanese layout applies to the neutral culture and to specific ones such as ja-JP.
+            if (Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName == "ja")
             {
                 // This runs before AdjustFormToUsersResolution, so that call sees the Japanese
                 // panel bounds rather than the resource bounds.
@@ -258,12 +257,7 @@ namespace Editors.View
             _btnColorbar.Selected = false;
             _btnTargetLibrary.Selected = false;
             _btnTarTolLibrary.Selected = false;
-            // The profile button is deselected only while it is enabled. If it was highlighted and
-            // then disabled, it keeps its highlight when another editor is chosen.
-            if (_btnProfileLibrary.Enabled)
-            {
-                _btnProfileLibrary.Selected = false;
-            }
+            _btnProfileLibrary.Selected = false;
             _btnProjectTemplate.Selected = false;
 
             var btnEditorType = GetEditorTypeButton(editorType);
@@ -384,7 +378,7 @@ namespace Editors.View
         }
 
         /// <summary>
-        /// Disabling this button also stops SelectEditorTypeButton from clearing its highlight.
+        /// Enables or disables the profile target editor's button.
         /// </summary>
         public bool ProfileTargetEditorEnabled
         {
