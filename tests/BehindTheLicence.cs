@@ -54,6 +54,21 @@ namespace Editors.Tests
 		}
 
 		/// <summary>
+		/// Runs the set-up of the application type as the program does behind the licence check, its messages
+		/// shown over the given form, if any.
+		/// </summary>
+		public static IntelliTraxEditorMain Start(EApplicationType type, Form view)
+		{
+			ApplicationOptions.ApplicationType = type;
+			IntelliTraxEditorMain main = Create(type, view);
+			HandheldDeviceManager.GetInstance().SetInstrumentOptions(Field<InstrumentOptions>(main, "_instrumentOptions"));
+			HandheldDeviceManager.GetInstance().SetCurrentSystemHolders(Field<EditorsCurrentSystemCalSpaceType>(main, "_currentSystemCalSpaceHolder"));
+			Call(main, "InitializeApplicationSpecificItems", EIllumObs.D50_2, EDensityStatus.StatusT, view ?? new Form(), new AUIUtility(new BelreroApplicationLevel(), type));
+			HandheldDeviceManager.GetInstance().Initialize();
+			return main;
+		}
+
+		/// <summary>
 		/// Builds the IntelliTrax editors into the view as the program does after the licence check, and shows it.
 		/// </summary>
 		public static IntelliTraxEditorMain ShowEditorsWindow(FrmEditorsView view)

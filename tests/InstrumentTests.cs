@@ -61,7 +61,7 @@ namespace Editors.Tests
 		public void ZoneControlHandheldButtonConnectsAndDisconnectsTheVirtualInstrument()
 		{
 			VirtualInstrument(Paper());
-			Start(EApplicationType.ZONE_CONTROL);
+			_main = Start(EApplicationType.ZONE_CONTROL, null);
 			_view = new FrmEditorsView();
 			Call(_main, "InitializeEditorsController", _view, EIllumObs.D50_2, EDensityStatus.StatusT, EApplicationType.ZONE_CONTROL, new List<string>());
 			_view.Show();
@@ -86,7 +86,7 @@ namespace Editors.Tests
 		{
 			double[] paper = Paper().Select(r => r * 0.95).ToArray();
 			VirtualInstrument(paper);
-			Start(EApplicationType.COLORMUNKI);
+			_main = Start(EApplicationType.COLORMUNKI, null);
 			Assert.IsTrue(Field<IIntelliTraxConnectionModel>(_main, "_capricornConnection").Connected);
 			_view = new FrmEditorsView();
 			Call(_main, "InitializeEditorsController", _view, EIllumObs.D50_2, EDensityStatus.StatusT, EApplicationType.COLORMUNKI, new List<string>());
@@ -110,7 +110,7 @@ namespace Editors.Tests
 		public void APaperLikeNoneIsReportedAndNotKept()
 		{
 			VirtualInstrument(Paper().Select((r, i) => i < 15 ? 60d : 5d).ToArray());
-			Start(EApplicationType.COLORMUNKI);
+			_main = Start(EApplicationType.COLORMUNKI, null);
 			var model = Field<IIntelliTraxConnectionModel>(_main, "_capricornConnection");
 			Assert.IsTrue(model.SetupCalibration() && model.Calibrate());
 
@@ -126,7 +126,7 @@ namespace Editors.Tests
 		public void TheStationButtonModeIsPutBackWhenTheMeasurementFails()
 		{
 			File.WriteAllText(VirtualInstrumentFile, "# no PAPER sample\n");
-			Start(EApplicationType.COLORMUNKI);
+			_main = Start(EApplicationType.COLORMUNKI, null);
 			var mode = Field<GenericStationButtonReceiverContainer>(_main, "_capricornStationButtonReceiverContainer");
 			var during = EStationButtonMode.PressIn;
 
@@ -141,7 +141,7 @@ namespace Editors.Tests
 		[Test]
 		public void TheSerialHandheldFindsNoDeviceAndTheDialogSaysSo()
 		{
-			Start(EApplicationType.INTELLITRAX);
+			_main = Start(EApplicationType.INTELLITRAX, null);
 			string status = null;
 			DialogAnswerer.Answer(Click("Connect", s => status = s));
 			Field<IHandheldConnectionLauncher>(_main, "_handheldConnectionLauncher").Launch(null);
@@ -155,7 +155,7 @@ namespace Editors.Tests
 		{
 			VirtualInstrument(Paper());
 			ApplicationOptions.DensityOnly = true;
-			Start(EApplicationType.COLORMUNKI);
+			_main = Start(EApplicationType.COLORMUNKI, null);
 			Assert.IsFalse(Field<IIntelliTraxConnectionModel>(_main, "_capricornConnection").Connected);
 		}
 
@@ -194,16 +194,6 @@ namespace Editors.Tests
 				}));
 				return true;
 			};
-		}
-
-		private void Start(EApplicationType type)
-		{
-			ApplicationOptions.ApplicationType = type;
-			_main = BehindTheLicence.Create(type, null);
-			HandheldDeviceManager.GetInstance().SetInstrumentOptions(Field<InstrumentOptions>(_main, "_instrumentOptions"));
-			HandheldDeviceManager.GetInstance().SetCurrentSystemHolders(Field<EditorsCurrentSystemCalSpaceType>(_main, "_currentSystemCalSpaceHolder"));
-			Call(_main, "InitializeApplicationSpecificItems", EIllumObs.D50_2, EDensityStatus.StatusT, new Form(), new AUIUtility(new BelreroApplicationLevel(), type));
-			HandheldDeviceManager.GetInstance().Initialize();
 		}
 	}
 }

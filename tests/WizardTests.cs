@@ -63,9 +63,7 @@ namespace Editors.Tests
 		public void WalkOnASingleSidedPressCreatedFromThePressStepSavesTheTemplateAndExitCloses()
 		{
 			var editors = new View.FrmEditorsView();
-			ApplicationOptions.ApplicationType = EApplicationType.COLORMUNKI;
-			IntelliTraxEditorMain main = BehindTheLicence.Create(EApplicationType.COLORMUNKI, editors);
-			BehindTheLicence.Call(main, "InitializeApplicationSpecificItems", EIllumObs.D50_2, EDensityStatus.StatusT, editors, new AUIUtility(new BelreroApplicationLevel(), EApplicationType.COLORMUNKI));
+			IntelliTraxEditorMain main = BehindTheLicence.Start(EApplicationType.COLORMUNKI, editors);
 			BehindTheLicence.Call(main, "InitializeEditorsController", editors, EIllumObs.D50_2, EDensityStatus.StatusT, EApplicationType.COLORMUNKI, new List<string>());
 			_model = BehindTheLicence.Field<EditorWizardModel>(BehindTheLicence.Field<object>(main, "_editorsWizardLauncher"), "_model");
 			Open();
