@@ -76,10 +76,5 @@ namespace ATSIICore.Util
 		{
 			File.Delete(PathOf(name));
 		}
-
-		public void Rename(string oldName, string newName)
-		{
-			File.Move(PathOf(oldName), PathOf(newName));
-		}
 	}
 }
