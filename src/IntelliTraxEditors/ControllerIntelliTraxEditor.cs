@@ -95,7 +95,7 @@ namespace IntelliTraxEditors
             }
 
             // Also sets m_currentEditorType, which HelpEvent reads to pick the help dialog.
-            EditorSelectedEvent(EEditorType.eTarget);
+            EditorSelectedEvent(DEFAULT_EDITOR);
             // Any application type not listed throws, so construction of the controller fails.
             switch (_applicationOptions.ApplicationType)
             {

@@ -4,7 +4,7 @@ using System;
 namespace ATSIICore.Editors
 {
 	/// <summary>
-	/// The editors in panel order, each under the controller's and the view's spelling.
+	/// The editors in panel order.
 	/// </summary>
 	public enum EEditorType
 	{
@@ -13,13 +13,7 @@ namespace ATSIICore.Editors
 		eTarget = 2,
 		eColorbar = 3,
 		eProfileTargetEditor = 4,
-		eProject = 5,
-		Press = ePress,
-		Target = eTargetLibrary,
-		Tartol = eTarget,
-		Colorbar = eColorbar,
-		Profile = eProfileTargetEditor,
-		Project = eProject
+		eProject = 5
 	}
 
 	public enum EEditorActionType

@@ -274,17 +274,17 @@ namespace Editors.View
         {
             switch (editorType)
             {
-                case EEditorType.Press:
+                case EEditorType.ePress:
                     return _btnPressLibrary;
-                case EEditorType.Target:
+                case EEditorType.eTargetLibrary:
                     return _btnTargetLibrary;
-                case EEditorType.Tartol:
+                case EEditorType.eTarget:
                     return _btnTarTolLibrary;
-                case EEditorType.Colorbar:
+                case EEditorType.eColorbar:
                     return _btnColorbar;
-                case EEditorType.Profile:
+                case EEditorType.eProfileTargetEditor:
                     return _btnProfileLibrary;
-                case EEditorType.Project:
+                case EEditorType.eProject:
                     return _btnProjectTemplate;
                 default:
                     // A new EEditorType member needs a case here, or selecting it throws.
@@ -418,54 +418,54 @@ namespace Editors.View
         /// </summary>
         private void OnPressClicked(object sender, EventArgs e)
         {
-            SelectEditorTypeButton(EEditorType.Press);
+            SelectEditorTypeButton(EEditorType.ePress);
             if (EditorSelected != null)
             {
-                EditorSelected(EEditorType.Press);
+                EditorSelected(EEditorType.ePress);
             }
         }
 
         private void OnTargetLibraryClicked(object sender, EventArgs e)
         {
-            SelectEditorTypeButton(EEditorType.Target);
+            SelectEditorTypeButton(EEditorType.eTargetLibrary);
             if (EditorSelected != null)
             {
-                EditorSelected(EEditorType.Target);
+                EditorSelected(EEditorType.eTargetLibrary);
             }
         }
 
         private void OnTargetsClicked(object sender, EventArgs e)
         {
-            SelectEditorTypeButton(EEditorType.Tartol);
+            SelectEditorTypeButton(EEditorType.eTarget);
             if (EditorSelected != null)
             {
-                EditorSelected(EEditorType.Tartol);
+                EditorSelected(EEditorType.eTarget);
             }
         }
         private void OnColorBarClicked(object sender, EventArgs e)
         {
-            SelectEditorTypeButton(EEditorType.Colorbar);
+            SelectEditorTypeButton(EEditorType.eColorbar);
             if (EditorSelected != null)
             {
-                EditorSelected(EEditorType.Colorbar);
+                EditorSelected(EEditorType.eColorbar);
             }
         }
 
         private void OnProfileChartClicked(object sender, EventArgs e)
         {
-            SelectEditorTypeButton(EEditorType.Profile);
+            SelectEditorTypeButton(EEditorType.eProfileTargetEditor);
             if (EditorSelected != null)
             {
-                EditorSelected(EEditorType.Profile);
+                EditorSelected(EEditorType.eProfileTargetEditor);
             }
         }
 
         private void OnProjectTemplateClicked(object sender, EventArgs e)
         {
-            SelectEditorTypeButton(EEditorType.Project);
+            SelectEditorTypeButton(EEditorType.eProject);
             if (EditorSelected != null)
             {
-                EditorSelected(EEditorType.Project);
+                EditorSelected(EEditorType.eProject);
             }
         }
 
