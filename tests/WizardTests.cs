@@ -72,7 +72,7 @@ namespace Editors.Tests
 			_view.NameText = " Job A ";
 			Next(S.Press);
 			DialogAnswerer.Answer(form => { DialogAnswerer.Find<TextBox>(form).Text = "Created"; form.AcceptButton.PerformClick(); return true; });
-			Click("btnEditor1");
+			Click("btnAction");
 			Assert.AreEqual("Created", _model.ProjectPressName);
 			Next(S.Paper);
 			Pick("Paper");
@@ -82,7 +82,7 @@ namespace Editors.Tests
 			Unit(1).PerformClick();
 			Pick("Black");
 			Unit(1).PerformClick();
-			Click("btnEditor2");
+			Click("btnSecondaryAction");
 			Unit(3).PerformClick();
 			Pick("Yellow");
 			Assert.AreEqual("Unit 4\nYellow", Unit(3).Text);
@@ -125,7 +125,7 @@ namespace Editors.Tests
 			Next(S.Colorbar);
 			Pick(Bar);
 			Next(S.ColorbarBack);
-			Click("btnEditor2");
+			Click("btnSecondaryAction");
 			Next(S.Finish);
 			Project saved = new ProjectDataSource().LoadProject("Job B");
 			Assert.AreEqual(new object[] { Perfector, "Paper", "Black", "Cyan", Bar, Bar },

@@ -98,7 +98,7 @@ namespace Editors
 			set
 			{
 				_pnlCreateOrSelect.ActionText = value;
-				_pnlCreateOrSelect.Controls["btnEditor1"].Visible = !string.IsNullOrEmpty(value);
+				_pnlCreateOrSelect.Controls["btnAction"].Visible = !string.IsNullOrEmpty(value);
 			}
 		}
 

@@ -29,17 +29,17 @@ namespace Editors
         /// </summary>
         public string ActionText
         {
-            set { SynchronizedInvokeHelper.ExecuteOnCreateThread(this, () => btnEditor1.Text = value); }
+            set { SynchronizedInvokeHelper.ExecuteOnCreateThread(this, () => btnAction.Text = value); }
         }
 
         public string SecondaryActionText
         {
-            set { SynchronizedInvokeHelper.ExecuteOnCreateThread(this, () => btnEditor2.Text = value); }
+            set { SynchronizedInvokeHelper.ExecuteOnCreateThread(this, () => btnSecondaryAction.Text = value); }
         }
 
         public bool SecondaryActionVisible
         {
-            set { SynchronizedInvokeHelper.ExecuteOnCreateThread(this, () => btnEditor2.Visible = value); }
+            set { SynchronizedInvokeHelper.ExecuteOnCreateThread(this, () => btnSecondaryAction.Visible = value); }
         }
 
         public List<string> Options
@@ -75,13 +75,13 @@ namespace Editors
             GenericEventHandlerHelper.FireEvent(ActionClickedEvent);
             // Listeners run before the button is deselected, so it stays highlighted until every
             // handler returns.
-            btnEditor1.Selected = false;
+            btnAction.Selected = false;
         }
 
         private void OnSecondaryAction(object sender, EventArgs e)
         {
             GenericEventHandlerHelper.FireEvent(SecondaryActionClickedEvent);
-            btnEditor2.Selected = false;
+            btnSecondaryAction.Selected = false;
         }
 
         private void OnItemSelected(Object sender, EventArgs e)
