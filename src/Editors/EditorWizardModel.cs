@@ -595,49 +595,49 @@ namespace Editors
         /// when the index is past the side's unit count. On SheetFed the front side is shifted by
         /// TumblerLocation, and on Sheetfed_Perfected the back side is. For example, with a tumbler
         /// location of 4, front index 0 on a SheetFed press shows as unit 5. Throws if no press is
-        /// selected, because project_press is dereferenced without a null check.
+        /// selected, because the press is dereferenced without a null check.
         /// </summary>
         public int GetInkUnitDescription(int inkwellIndex, bool isFront)
         {
-            Press project_press = LoadSelectedPress();
-            switch (project_press.GetPressType())
+            Press press = LoadSelectedPress();
+            switch (press.GetPressType())
             {
                 case EPressType.Other:
                     // Other presses have only a front side, so any back index gives 0.
-                    return (isFront && (inkwellIndex < project_press.GetInkUnits())) ? (inkwellIndex + 1) : 0;
+                    return (isFront && (inkwellIndex < press.GetInkUnits())) ? (inkwellIndex + 1) : 0;
                 case EPressType.SheetFed:
                     if (isFront)
                     {
-                        var inkUnits = InkUnitHelper.GetNumberOfFrontInkUnits(project_press);
+                        var inkUnits = InkUnitHelper.GetNumberOfFrontInkUnits(press);
                         // The cast to PressPerfected assumes every SheetFed press object is that
                         // type. The cast throws InvalidCastException if it is not.
-                        return (inkwellIndex < inkUnits) ? ((inkwellIndex + ((PressPerfected)project_press).TumblerLocation) + 1) : 0;
+                        return (inkwellIndex < inkUnits) ? ((inkwellIndex + ((PressPerfected)press).TumblerLocation) + 1) : 0;
                     }
                     else
                     {
-                        var numberOfInks = InkUnitHelper.GetNumberOfBackInkUnits(project_press);
+                        var numberOfInks = InkUnitHelper.GetNumberOfBackInkUnits(press);
                         return (inkwellIndex < numberOfInks) ? (inkwellIndex + 1) : 0;
                     }
                 case EPressType.Sheetfed_Perfected:
                     if (isFront)
                     {
-                        var inkUnits = InkUnitHelper.GetNumberOfFrontInkUnits(project_press);
+                        var inkUnits = InkUnitHelper.GetNumberOfFrontInkUnits(press);
                         return (inkwellIndex < inkUnits) ? (inkwellIndex + 1) : 0;
                     }
                     else
                     {
-                        var numberOfInks = InkUnitHelper.GetNumberOfBackInkUnits(project_press);
-                        return (inkwellIndex < numberOfInks) ? (inkwellIndex + ((PressPerfected)project_press).TumblerLocation) + 1 : 0;
+                        var numberOfInks = InkUnitHelper.GetNumberOfBackInkUnits(press);
+                        return (inkwellIndex < numberOfInks) ? (inkwellIndex + ((PressPerfected)press).TumblerLocation) + 1 : 0;
                     }
                 case EPressType.Web:
                     if (isFront)
                     {
-                        var inkUnits = InkUnitHelper.GetNumberOfFrontInkUnits(project_press);
+                        var inkUnits = InkUnitHelper.GetNumberOfFrontInkUnits(press);
                         return (inkwellIndex < inkUnits) ? (inkwellIndex + 1) : 0;
                     }
                     else
                     {
-                        var numberOfInks = InkUnitHelper.GetNumberOfBackInkUnits(project_press);
+                        var numberOfInks = InkUnitHelper.GetNumberOfBackInkUnits(press);
                         return (inkwellIndex < numberOfInks) ? (inkwellIndex + 1) : 0;
                     }
                 default:

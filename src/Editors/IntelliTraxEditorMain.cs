@@ -337,7 +337,7 @@ namespace Editors
 		/// measurement, LEDs and station buttons. Unless the configuration is density-only, it then
 		/// tries to connect at start-up.
 		/// </summary>
-		private void InitializeEasyTraxItems(EIllumObs illumObs, EDensityStatus densityStatus, Form frm, IHandheldDeviceManager device, AUIUtility auiUtility)
+		private void InitializeEasyTraxItems(EIllumObs illumObs, EDensityStatus densityStatus, Form frm, IHandheldDeviceManager handheldDeviceManager, AUIUtility auiUtility)
 		{
 			var threadSafeMeasurementConnection = new ThreadSafeInstrument(_instrumentOptions);
 			// The keep-alive timer wraps the thread-safe instrument, so every component built
@@ -372,10 +372,10 @@ namespace Editors
 			var paperMeasurementLauncher = new ReceiverPaperMeasurementStationButtonPushed(configurationSettings);
 			_capricornStationButtonReceiverContainer = new GenericStationButtonReceiverContainer(spotMeasurementLauncher, paperMeasurementLauncher);
 
-			var cricornPaperInfoContainer = new EditorsCapricornPaperInfoContainer();
+			var capricornPaperInfoContainer = new EditorsCapricornPaperInfoContainer();
 			var isVirtualMeasurementsEnabled = VirtualInstrumentConnection.IsVirtualConnectionEnabled(_fileLocationHelper);
 			var capricornPaperInfoModel = new MeasureCapricornPaperInfoModel(
-				cricornPaperInfoContainer,
+				capricornPaperInfoContainer,
 				new CapricornPaperMeasurer(capricornCommandFactory, capricornConnection, new SimpleResultErrorChecker()),
 				new MeasureCapricornPaperInfoVerifier(_capricornConnectionCreator, _capricornConnectionCreator, isVirtualMeasurementsEnabled),
 				new DefaultPaperRefls(),
@@ -390,9 +390,9 @@ namespace Editors
 			var calibrationMonitor = new CalibrationMonitor(capricornCalibrater, _capricornConnectionCreator, new ShowerWaitDialog(frm), false, CreateLEDController(capricornConnection, capricornResultChecker, capricornCommandFactory), _capricornStationButtonReceiverContainer, _pressToolOptionsFromINIFile, new NeedToCalibrateDialogShower(new ShowerWaitDialog(frm), false));
 			_measureCapricornPaperInfoLauncher = new MeasureCapricornPaperInfoLauncher(calibrationMonitor, capricornPaperInfoModel, paperMeasurementLauncher, _appLoader.Shower, frm,
 				ResourceBundleIntelliTraxEditors.GetResourceBundleIntelliTraxEditors().GetString("A paper measurement is required to more accurately calculate other targets. For best results, measure a blank sample of the same paper on which  your targets are printed.  A new paper measurement should be taken when the samples you are measuring are printed on a different paper stock."));
-			var paperInfoMonitor = new CapricornPaperInfoMonitor(capricornConnection, cricornPaperInfoContainer, _capricornStationButtonReceiverContainer, _measureCapricornPaperInfoLauncher);
+			var paperInfoMonitor = new CapricornPaperInfoMonitor(capricornConnection, capricornPaperInfoContainer, _capricornStationButtonReceiverContainer, _measureCapricornPaperInfoLauncher);
 
-			_capricornConnection = new SimpleCapricornConnectionModel(_capricornConnectionCreator, _capricornConnectionCreator, capricornCalibrater, device, threadSafeMeasurementConnection,
+			_capricornConnection = new SimpleCapricornConnectionModel(_capricornConnectionCreator, _capricornConnectionCreator, capricornCalibrater, handheldDeviceManager, threadSafeMeasurementConnection,
 				_capricornStationButtonReceiverContainer, _instrumentOptions, _handheldConnectionStatus, _capricornStationButtonReceiverContainer, _measureCapricornPaperInfoLauncher);
 
 			var capricornCheckResultsXPath = new CalibrationCheckDefaultXPathNavigator();
@@ -418,7 +418,7 @@ namespace Editors
 			// model; spot-measurement presses go through the configurer below.
 			paperMeasurementLauncher.AddStationButtonListener(new GenericEventHandler(capricornPaperInfoModel.OnMeasurePaperRequestedFromInstrument));
 
-			HandheldCapricornConfigurer.Configure(capricornConnection, capricornCommandFactory, frm, spotMeasurementLauncher, _appLoader.Shower, false, calibrationMonitor, new DefaultDensityStatusContainer(), cricornPaperInfoContainer, paperInfoMonitor, _capricornConnectionCreator);
+			HandheldCapricornConfigurer.Configure(capricornConnection, capricornCommandFactory, frm, spotMeasurementLauncher, _appLoader.Shower, false, calibrationMonitor, new DefaultDensityStatusContainer(), capricornPaperInfoContainer, paperInfoMonitor, _capricornConnectionCreator);
 
 			// Density-only configurations never connect at start-up. Otherwise a failed Connect is
 			// only logged as a warning and the editors still open without an instrument.

@@ -39,10 +39,10 @@ namespace Editors.EditorFactories
             var options = new TestableApplicationOptions();
             var inkWellsCalculator = new InkWellsCalculator(options);
             var unitSystem = UnitSystem.GetSystemUnit();
-            var configurationCalculations = ConfigurationSettingsFactory.GetConfigurationSettings(ApplicationOptions.ApplicationType);
+            var configurationSettings = ConfigurationSettingsFactory.GetConfigurationSettings(ApplicationOptions.ApplicationType);
             // The four numbers are passed in positional order to the press controller; check its
             // constructor before changing any of them.
-            var controller = new PressLibraryController(pnlLibrary, actionsView, pressLibraryModel, inkWellsCalculator, pressLibraryShower, helpEvent, 100, 1, 5000, 1, unitSystem, configurationCalculations, iniFileFactory, ats2INIFile, instrumentOptions, measurementOptions);
+            var controller = new PressLibraryController(pnlLibrary, actionsView, pressLibraryModel, inkWellsCalculator, pressLibraryShower, helpEvent, 100, 1, 5000, 1, unitSystem, configurationSettings, iniFileFactory, ats2INIFile, instrumentOptions, measurementOptions);
             // Later calls replace the press creator registered here.
             _libraryCreatorLauncherContainer.PressCreator = controller;
 

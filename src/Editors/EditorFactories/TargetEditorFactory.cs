@@ -46,7 +46,7 @@ namespace Editors.EditorFactories
         }
 
         internal IntelliTraxEditors.IntelliTraxEditorItem Create(Form frm, IEditorActionsView actionsView, ColorDataSourceFactory colorFactory, IDefaultSettingsDataSource defaultSettingsDataSource,
-            EIllumObs illumObs, EDensityStatus densityStatus, IHandheldConnectionStatus connectionStatus, MeasureCapricornPaperInfoLauncher capricornPaperInfoMonitor, ICapricornMeasurementMode measurementMode,
+            EIllumObs illumObs, EDensityStatus densityStatus, IHandheldConnectionStatus connectionStatus, MeasureCapricornPaperInfoLauncher measureCapricornPaperInfoLauncher, ICapricornMeasurementMode measurementMode,
             IInstrumentOpticsType opticsType, ATS2IniFile ats2INIFile, InstrumentOptions instrumentOptions, IMeasurementOptions measurementOptions, ICurrentSystemCalSpaceType currentSystemCalSpaceHolder,
             ICurrentMeasurementConditionHolder currentMeasurementConditionHolder, TargetFactorySupport targetFactorySupport, IList<string> validSubscriptions)
         {
@@ -59,8 +59,8 @@ namespace Editors.EditorFactories
             // The single-target serializer wraps a legacy serializer, so old target files pass
             // through the import preprocessor before conversion.
             var dataContractSerializer = new ATSIICore.Data.TargetSerializer<ATSIICore.Targets.Target, ATSIICore.LegacyImport.Target>(new ATSIICore.LegacyImport.TargetSerializer<ATSIICore.LegacyImport.Target, object>(EditorFactoryUtility.CreateDefaultTargetImportPreProcessor()));
-            var validPrintContrast = EditorFactoryUtility.CreateTemplateTargetDataSource(defaultSettingsDataSource, illumObs, densityStatus, targetFactorySupport.ValidPrintContrast);
-            var libraryModelTarTol = new LibraryModelTarTol(colorFactory, validPrintContrast, defaultSettingsDataSource, illumObs, densityStatus, dataContractSerializer, targetFactorySupport.DefaultTargetGenerator,
+            var templateTargetDataSource = EditorFactoryUtility.CreateTemplateTargetDataSource(defaultSettingsDataSource, illumObs, densityStatus, targetFactorySupport.ValidPrintContrast);
+            var libraryModelTarTol = new LibraryModelTarTol(colorFactory, templateTargetDataSource, defaultSettingsDataSource, illumObs, densityStatus, dataContractSerializer, targetFactorySupport.DefaultTargetGenerator,
                 ApplicationOptions.ApplicationType, validSubscriptions);
             var helpEvent = HelpHelper.CreateHelpEvent(libraryModelTarTol.GetType(), frm, "TE.htm");
 
@@ -81,12 +81,12 @@ namespace Editors.EditorFactories
             var targetColorUtility = new TargetColorUtility();
             // The Capricorn flag is read once here, so the ink creator keeps the application mode
             // that was in effect when the editor was built.
-            var inkCreator = new InkCreator(nameAndColorDataFactory, goodItemNameInformationShower, targetColorUtility, ApplicationOptions.IsCapricorn(), connectionStatus, measurementMode, capricornPaperInfoMonitor);
+            var inkCreator = new InkCreator(nameAndColorDataFactory, goodItemNameInformationShower, targetColorUtility, ApplicationOptions.IsCapricorn(), connectionStatus, measurementMode, measureCapricornPaperInfoLauncher);
             // The editable target determiner is built with true, and unknown cal standards are
             // prompted through the same shower the editor uses.
             var controllerTarTol = new LibraryControllerTarTol(pnlTarTolLibrary, actionsView, libraryModelTarTol, goodItemNameInformationShower, tarTolShower, helpEvent, new ShowerWaitDialog(frm), connectionStatus, inkCreator,
                 nameAndColorDataFactory, targetFactorySupport.UIFactory, targetFactorySupport.TargetImportLogic, new ATSIICore.Targets.EditableTargetDeterminer(true),
-                capricornPaperInfoMonitor, measurementMode, ApplicationOptions.IsCapricorn(), ApplicationOptions.IsDensityOnly(), ats2INIFile, instrumentOptions, measurementOptions,
+                measureCapricornPaperInfoLauncher, measurementMode, ApplicationOptions.IsCapricorn(), ApplicationOptions.IsDensityOnly(), ats2INIFile, instrumentOptions, measurementOptions,
                 targetFactorySupport.ImportTargetConverter, new PromptForSingleUnknownCalStandard(tarTolShower));
             // Later calls replace the target creator registered here.
             _libraryCreatorLauncherContainer.TargetCreator = controllerTarTol;

@@ -41,19 +41,19 @@ namespace Editors.EditorFactories
         {
             // Two template data sources are created, one for the model and one for the duplicate
             // name checker.
-            var validPrintContrast = EditorFactoryUtility.CreateTemplateTargetDataSource(defaultSettingsDataSource, illumObs, densityStatus, targetFactorySupport.ValidPrintContrast);
+            var templateTargetDataSource = EditorFactoryUtility.CreateTemplateTargetDataSource(defaultSettingsDataSource, illumObs, densityStatus, targetFactorySupport.ValidPrintContrast);
             // The array form of the serializer handles whole libraries, where the target editor's
             // serializer handles single targets.
             var targetSerializer = new ATSIICore.Data.TargetSerializer<ATSIICore.Targets.Target[], ATSIICore.LegacyImport.Target[]>(new ATSIICore.LegacyImport.TargetSerializer<ATSIICore.LegacyImport.Target[], object>(EditorFactoryUtility.CreateDefaultTargetImportPreProcessor()));
             var checker = new ImportTargetDuplicateNameChecker(EditorFactoryUtility.CreateTemplateTargetDataSource(defaultSettingsDataSource, illumObs, densityStatus, targetFactorySupport.ValidPrintContrast), _appLoader.Shower);
             var configurationSettings = ConfigurationSettingsFactory.GetConfigurationSettings(ApplicationOptions.ApplicationType);
-            var messageParent = new PromptForUnknownCalStandard(_appLoader.Shower);
+            var unknownCalStandardPrompt = new PromptForUnknownCalStandard(_appLoader.Shower);
             // One prompt instance is shared by the palette builders, the parsers and the duplicate
             // model, so unknown cal standards are asked about the same way everywhere; the XML
             // import gets its own prompt instance.
-            var paletteBuilder = new CxfPaletteBuilder(new ApplicationInformation(GetType()), messageParent);
-            var cxf3PaletteBuilder = new Cxf3PaletteBuilder(new ApplicationInformation(GetType()), messageParent);
-            var libraryModel = new TargetLibraryModel(factory, validPrintContrast, illumObs, densityStatus, targetSerializer, configurationSettings, cxf3PaletteBuilder, targetFactorySupport.TargetImportLogic, ApplicationOptions.ApplicationType, validSubscriptions);
+            var paletteBuilder = new CxfPaletteBuilder(new ApplicationInformation(GetType()), unknownCalStandardPrompt);
+            var cxf3PaletteBuilder = new Cxf3PaletteBuilder(new ApplicationInformation(GetType()), unknownCalStandardPrompt);
+            var libraryModel = new TargetLibraryModel(factory, templateTargetDataSource, illumObs, densityStatus, targetSerializer, configurationSettings, cxf3PaletteBuilder, targetFactorySupport.TargetImportLogic, ApplicationOptions.ApplicationType, validSubscriptions);
             var pnlLibrary = new PnlLibrary { Name = "TargetLibraryEditor" };
             var helpEvent = HelpHelper.CreateHelpEvent(libraryModel.GetType(), frm, "TLE.htm");
             // The MIF and CxF imports share one validator, so they apply the same import logic,
@@ -63,13 +63,13 @@ namespace Editors.EditorFactories
             // that order matters is decided inside the importer.
             var targetLibraryImporter = new TargetLibraryImporter(new ILibraryImportLogic[3]
             {
-                new MifLibraryImportLogic(targetFactorySupport.DefaultTargetGenerator, importSource, illumObs, densityStatus, messageParent),
-                new CxfLibraryImportLogic(targetFactorySupport.DefaultTargetGenerator, new CxfParser(messageParent), paletteBuilder, cxf3PaletteBuilder, importSource, illumObs, densityStatus, new Cxf3ExactManagerImport(defaultSettingsDataSource, targetFactorySupport.DefaultTargetGenerator, new Cxf3ExactGrayBalanceImport())),
+                new MifLibraryImportLogic(targetFactorySupport.DefaultTargetGenerator, importSource, illumObs, densityStatus, unknownCalStandardPrompt),
+                new CxfLibraryImportLogic(targetFactorySupport.DefaultTargetGenerator, new CxfParser(unknownCalStandardPrompt), paletteBuilder, cxf3PaletteBuilder, importSource, illumObs, densityStatus, new Cxf3ExactManagerImport(defaultSettingsDataSource, targetFactorySupport.DefaultTargetGenerator, new Cxf3ExactGrayBalanceImport())),
                 new XmlLibraryImportLogic(targetSerializer, libraryModel, targetFactorySupport.TargetImportLogic, targetFactorySupport.ImportTargetConverter, checker, new PromptForUnknownCalStandard(_appLoader.Shower))
             }, _appLoader.Shower, configurationSettings, new TargetLibraryNamePrompter(frm, factory, illumObs, densityStatus, ApplicationOptions.ApplicationType));
             // Duplicated targets are stored through the library model, using the shared import
             // logic.
-            var duplicateTargetLibraryModel = new DuplicateTargetLibraryModel(validPrintContrast, messageParent, targetFactorySupport.ImportTargetConverter, new StoreTargetsModel(libraryModel, targetFactorySupport.TargetImportLogic));
+            var duplicateTargetLibraryModel = new DuplicateTargetLibraryModel(templateTargetDataSource, unknownCalStandardPrompt, targetFactorySupport.ImportTargetConverter, new StoreTargetsModel(libraryModel, targetFactorySupport.TargetImportLogic));
             var controller = new TargetLibraryController(pnlLibrary, actionsView, libraryModel, _appLoader.Shower, helpEvent, targetFactorySupport.UIFactory, targetLibraryImporter, ats2INIFile, instrumentOptions, measurementOptions, duplicateTargetLibraryModel);
 
             return new IntelliTraxEditors.IntelliTraxEditorItem(pnlLibrary, controller, helpEvent);

@@ -31,9 +31,9 @@ namespace IntelliTraxEditors.Tests
         [Test]
         public void TestConvertTargetInk()
         {
-            string reader = @"..\..\UnitTestFiles\YELLOW C.tt";
+            string fileName = @"..\..\UnitTestFiles\YELLOW C.tt";
 
-            TargetInk legacyTargetInk = (TargetInk)_serializer.Deserialize(reader);
+            TargetInk legacyTargetInk = (TargetInk)_serializer.Deserialize(fileName);
 
             ATSIICore.Targets.Target returnTarget = _converter.ConvertLegacyTargetInk(legacyTargetInk);
 
@@ -53,10 +53,10 @@ namespace IntelliTraxEditors.Tests
         public void TestConvertTargetPaper()
         {
             // Resolved against the current directory, like the ink file.
-            string reader = @"..\..\UnitTestFiles\COATED.tt";
+            string fileName = @"..\..\UnitTestFiles\COATED.tt";
 
 
-            TargetPaper legacyTargetPaper = (TargetPaper)_serializer.Deserialize(reader);
+            TargetPaper legacyTargetPaper = (TargetPaper)_serializer.Deserialize(fileName);
 
             ATSIICore.Targets.TargetPaper returnTargetPaper = _converter.ConvertLegacyTargetPaper(legacyTargetPaper);
 

@@ -17,12 +17,12 @@ namespace IntelliTraxEditors.Tests
         {
             // Resolved against the current directory, so the test must run two levels below the
             // folder holding UnitTestFiles.
-            string reader = @"..\..\UnitTestFiles\YELLOW C.tt";
+            string fileName = @"..\..\UnitTestFiles\YELLOW C.tt";
 
             TargetSerializer<Target, object> serializer =
                 new TargetSerializer<Target, object>(
                     EditorFactoryUtility.CreateDefaultTargetImportPreProcessor());
-            TargetInk targetInk = (TargetInk)serializer.Deserialize(reader);
+            TargetInk targetInk = (TargetInk)serializer.Deserialize(fileName);
 
             TargetColor targetColor = targetInk.TargetColor;
             Assert.AreEqual("YELLOW C", targetColor.ColorName);
