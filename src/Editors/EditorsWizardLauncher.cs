@@ -26,9 +26,8 @@ namespace Editors
         {
             var view = new DlgEditorWizard();
             // The presenter is created for its wiring to the view.
-            var presenter =
-                new EditorWizardPresenter(_model, view,
-                    new GenericGUI.Shower(view), new WizardHelpLauncher());
+            new EditorWizardPresenter(_model, view,
+                new GenericGUI.Shower(view), new WizardHelpLauncher());
 
             // ShowDialog blocks until the wizard closes, so the exit flag below is read only after
             // the user has finished with it.

@@ -32,9 +32,9 @@ namespace Editors.EditorFactories
             // The field names must match the serialized member names in imported target XML;
             // renaming those members without updating these strings stops the scan from finding
             // them.
-            var colorDataScanProcessor = new ColorDataScanProcessor(targetImportBodyProcessor, new FieldSearcher(new string[3] { "m_darrD65Refls", "_colorimetricMeasurementCondition", "_densitometricMeasurementCondition" }));
-            var targetColorScanProcessor = new TargetColorScanProcessor(targetImportBodyProcessor, new FieldSearcher(new string[1] { "m_standard" }));
-            var scanProcessors = new IScanProcessor[2] { colorDataScanProcessor, targetColorScanProcessor };
+            var colorDataScanProcessor = new ColorDataScanProcessor(targetImportBodyProcessor, new FieldSearcher(new string[] { "m_darrD65Refls", "_colorimetricMeasurementCondition", "_densitometricMeasurementCondition" }));
+            var targetColorScanProcessor = new TargetColorScanProcessor(targetImportBodyProcessor, new FieldSearcher(new string[] { "m_standard" }));
+            var scanProcessors = new IScanProcessor[] { colorDataScanProcessor, targetColorScanProcessor };
 
             return new TargetImportPreProcessor(xmlFactory, streamFactory, scanProcessors, targetImportBodyProcessor);
         }

@@ -61,7 +61,7 @@ namespace Editors.EditorFactories
             IMifAndCxfTargetValidator importSource = new MifAndCxfTargetValidator(libraryModel, targetFactorySupport.TargetImportLogic, targetFactorySupport.ImportTargetConverter, checker);
             // The order of the import logics is the order the importer is handed them in; whether
             // that order matters is decided inside the importer.
-            var targetLibraryImporter = new TargetLibraryImporter(new ILibraryImportLogic[3]
+            var targetLibraryImporter = new TargetLibraryImporter(new ILibraryImportLogic[]
             {
                 new MifLibraryImportLogic(targetFactorySupport.DefaultTargetGenerator, importSource, illumObs, densityStatus, unknownCalStandardPrompt),
                 new CxfLibraryImportLogic(targetFactorySupport.DefaultTargetGenerator, new CxfParser(unknownCalStandardPrompt), paletteBuilder, cxf3PaletteBuilder, importSource, illumObs, densityStatus, new Cxf3ExactManagerImport(defaultSettingsDataSource, targetFactorySupport.DefaultTargetGenerator, new Cxf3ExactGrayBalanceImport())),

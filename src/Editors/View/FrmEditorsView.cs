@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using XRite.UI.TigerStudio;
 using ATSIICore.Connection.Handheld;
 using ATSIICore.Editors;
-using Editors.View;
 using Editors.View.Components;
 using XRite.UI.Scalable.Control;
 using XRite.UI;
@@ -53,7 +52,7 @@ namespace Editors.View
         /// </summary>
         private void FixJapaneseLayout()
         {
-            _pnlSwitchable.Size = new System.Drawing.Size(686, 816);
+            _pnlSwitchable.Size = new Size(686, 816);
             _pnlSwitchable.Location = new Point(288, 60);
         }
 
@@ -344,10 +343,7 @@ namespace Editors.View
         {
             set
             {
-                SynchronizedInvokeHelper.ExecuteOnCreateThread(this, new MethodInvoker(() => 
-                                                                                        {
-                                                                                       _btnHandheld.Visible = value;
-                        ;   }));
+                SynchronizedInvokeHelper.ExecuteOnCreateThread(this, new MethodInvoker(() => _btnHandheld.Visible = value));
             }
         }
 
